@@ -118,7 +118,7 @@ namespace ListList_CSharp_2000 {
             TSingleEntry E;
             string Name;
 
-            for (int i = 1; i <= NewItems; i++)
+            for (int i = 1; i <= NewItems && EntryCount > 0; i++)
             {
                 // The entry is counted before its children are built, so a container's own subtree
                 // also draws from the same budget.

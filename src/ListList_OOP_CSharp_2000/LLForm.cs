@@ -109,7 +109,7 @@ namespace ListList_OOP_CSharp_2000
       StringBuilder s = new StringBuilder(8);
       // Each list gets 1 to 25 children; the last child may be cut short by the entry budget.
       n = Rand.Next(25) + 1;
-      for (i = 1; i <= n; i++) 
+      for (i = 1; i <= n && EntryCount > 0; i++) 
       {
         // Every child, list or plain, uses up one unit of the shared budget, including the ones
         // made by recursion.
@@ -132,8 +132,8 @@ namespace ListList_OOP_CSharp_2000
         {
           List.AddEntry(s.ToString());
         }  
-        // Checked after the add, so the budget can drop below zero by the time a recursive call
-        // returns; outer loops then stop too.
+        // Checked after the add, so outer loops stop too once a recursive call has used up the
+        // budget; a list made with the last unit stays empty.
         if (EntryCount <= 0)
         {
           break;// out of forloop
