@@ -204,9 +204,9 @@ namespace ListList_CSharp_2000 {
             } 
         }
 
-        string FindListEntry(TListEntry List, string SubStr)
+        string FindListEntry(TListEntry List, string EName)
         {
-            TSingleEntry E = FindEntry(List, SubStr);
+            TSingleEntry E = FindEntry(List, EName);
             if (E != null)
                 return E.FullName();
             else
@@ -217,13 +217,13 @@ namespace ListList_CSharp_2000 {
         /// Checks the direct children first, then searches sublists depth first in list order. It
         /// returns the first match found this way and null if there is none.
         /// </summary>
-        TSingleEntry FindEntry(TListEntry List, string SubStr)
+        TSingleEntry FindEntry(TListEntry List, string EName)
         {
             TSingleEntry Result = null;
 
             // erst auf dieser Ebene suchen
             foreach (TSingleEntry E in List.EntryList)
-                if (E.EntryName == SubStr)
+                if (E.EntryName == EName)
                 {
                     Result = E; break;
                 }
@@ -232,7 +232,7 @@ namespace ListList_CSharp_2000 {
                 foreach (TSingleEntry E in List.EntryList)
                     if (E.IsList)
                     {
-                        Result = FindEntry((TListEntry) E, SubStr); 
+                        Result = FindEntry((TListEntry) E, EName); 
                         if (Result != null)
                             break;
                     }

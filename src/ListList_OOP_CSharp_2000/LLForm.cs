@@ -208,13 +208,13 @@ namespace ListList_OOP_CSharp_2000
     //++++++++++++++++++++++++++
     // METH: FindListEntry
     //++++++++++++++++++++++++++
-    private string FindListEntry(SingleEntry List, string SubStr)
+    private string FindListEntry(SingleEntry List, string EName)
     {
       SingleEntry e;
 
       // The match is an exact, case-sensitive name comparison, not a substring test; the first hit
       // in depth-first order wins.
-      e = List.FindEntry(SubStr);
+      e = List.FindEntry(EName);
       if (e != null)
       {
         return e.FullName();

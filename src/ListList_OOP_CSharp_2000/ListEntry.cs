@@ -35,17 +35,17 @@ namespace ListList_OOP_CSharp_2000
     //++++++++++++++++++++++
     // METHOD: FindEntry
     //++++++++++++++++++++++
-    public override SingleEntry FindEntry(string PartialName)
+    public override SingleEntry FindEntry(string EName)
     {
       // The list's own name is tested before its children, giving a pre-order search.
-      SingleEntry x = base.FindEntry(PartialName);
+      SingleEntry x = base.FindEntry(EName);
 
       if (x == null)
       {
         // Stops at the first child subtree that reports a match.
         foreach (SingleEntry i in this.EntryList)
         {
-          x = i.FindEntry(PartialName);
+          x = i.FindEntry(EName);
           if (x != null)
           {
             break;// out of foreach

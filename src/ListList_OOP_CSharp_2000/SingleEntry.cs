@@ -61,10 +61,10 @@ namespace ListList_OOP_CSharp_2000
     //++++++++++++++++++++++
     // METHOD: FindEntry
     //++++++++++++++++++++++
-    public virtual SingleEntry FindEntry(string PartialName)
+    public virtual SingleEntry FindEntry(string EName)
     {
-      // Exact equality, despite the parameter name.
-      if (EntryName == PartialName)
+      // Exact equality of the whole name.
+      if (EntryName == EName)
       {
         return this;
       } 
