@@ -145,8 +145,7 @@ namespace ListList_OOP_CSharp_2000
     //++++++++++++++++++++++++++
     public void ClearList() 
     {
-      string s = "C:";
-      RootDir = new ListEntry(s);
+      RootDir = new ListEntry("C:");
       // Forcing a collection here puts the release of the old tree inside the timed destruction
       // phase.
       GC.Collect();

@@ -95,7 +95,7 @@ namespace ListList_OOP_CSharp_2000
       } 
       else 
       {
-        return (SingleEntry)null;
+        return null;
       }
     }
   } // of class ListEntry
