@@ -118,6 +118,8 @@ namespace ListList_CSharp_2000 {
             TSingleEntry E;
             string Name;
 
+            // Every loop checks the same shared counter, so a call that spends the budget ends every
+            // enclosing call too, and a container made with the last unit stays empty.
             for (int i = 1; i <= NewItems && EntryCount > 0; i++)
             {
                 // The entry is counted before its children are built, so a container's own subtree
@@ -140,10 +142,6 @@ namespace ListList_CSharp_2000 {
                 E.EntryName = Name;
                 List.EntryList.Add(E);
                 E.ParentList = List;
-                // Returning here also ends every enclosing call, because each caller checks the
-                // same shared counter after adding its entry.
-                if (EntryCount <= 0)
-                    return;
             }
         }
 

@@ -109,6 +109,8 @@ namespace ListList_OOP_CSharp_2000
       StringBuilder s = new StringBuilder(8);
       // Each list gets 1 to 25 children; the last child may be cut short by the entry budget.
       n = Rand.Next(25) + 1;
+      // Checked before each child, so outer loops stop too once a recursive call has used up the
+      // budget; a list made with the last unit stays empty.
       for (i = 1; i <= n && EntryCount > 0; i++) 
       {
         // Every child, list or plain, uses up one unit of the shared budget, including the ones
@@ -132,12 +134,6 @@ namespace ListList_OOP_CSharp_2000
         {
           List.AddEntry(s.ToString());
         }  
-        // Checked after the add, so outer loops stop too once a recursive call has used up the
-        // budget; a list made with the last unit stays empty.
-        if (EntryCount <= 0)
-        {
-          break;// out of forloop
-        }
       }
 		}
     //++++++++++++++++++++++++++
